@@ -85,6 +85,22 @@ namespace Tests
             return extender.GetEMSAContent();
         }
 
+        /// <summary>
+        /// Starts a long acquisition on the first channel and returns a second channel that sees it run.
+        /// </summary>
+        private IExtenderControl StartLongAcquisition(out Task acquisition)
+        {
+            extender.Connect();
+            var running = Task.Run(() => extender.StartSpectrumAcquisition(Settings(20000)));
+            acquisition = running;
+            var second = Open(new Notify());
+            while (!second.IsAcquiring && !running.IsCompleted)
+            {
+                Thread.Sleep(20);
+            }
+            return second;
+        }
+
         private static int TotalCounts(string emsa)
         {
             return emsa.Split('\n').Where(line => line.EndsWith(",")).Sum(line => int.Parse(line.TrimEnd(',')));
@@ -131,13 +147,8 @@ namespace Tests
         [Test]
         public void StopSpectrumAcquisitionFromASecondChannelEndsItEarly()
         {
-            extender.Connect();
-            var acquisition = Task.Run(() => extender.StartSpectrumAcquisition(Settings(20000)));
-            var second = Open(new Notify());
-            while (!second.IsAcquiring && !acquisition.IsCompleted)
-            {
-                Thread.Sleep(20);
-            }
+            Task acquisition;
+            var second = StartLongAcquisition(out acquisition);
             Assert.That(second.IsAcquiring, Is.True);
             second.StopSpectrumAcquisition();
             Assert.That(acquisition.Wait(10000), Is.True);
@@ -203,13 +214,8 @@ namespace Tests
         [Test]
         public void StartingWhileAcquiringGivesExperimentFault()
         {
-            extender.Connect();
-            var acquisition = Task.Run(() => extender.StartSpectrumAcquisition(Settings(20000)));
-            var second = Open(new Notify());
-            while (!second.IsAcquiring && !acquisition.IsCompleted)
-            {
-                Thread.Sleep(20);
-            }
+            Task acquisition;
+            var second = StartLongAcquisition(out acquisition);
             Assert.Throws<FaultException<ExperimentFault>>(() => second.StartSpectrumAcquisition(Settings(10)));
             second.StopSpectrumAcquisition();
             acquisition.Wait(10000);
