@@ -156,8 +156,8 @@ namespace ExtenderServer
                 text.AppendLine("#NPOINTS     : " + spectrum.Length);
                 text.AppendLine(Invariant($"#XPERCHAN    : {KevPerChannel(spectrumSettings)}"));
                 text.AppendLine(Invariant($"#BEAMKV      : {beamKv}"));
-                string time = spectrumSettings.SpectrumAcquireMode == EdSpectrumAcquireMode.LiveTime ? "#LIVETIME " : "#REALTIME ";
-                text.AppendLine(Invariant($"{time}   : {spectrumSettings.AcquisitionTime / 1000.0}"));
+                string time = spectrumSettings.SpectrumAcquireMode == EdSpectrumAcquireMode.LiveTime ? "#LIVETIME" : "#REALTIME";
+                text.AppendLine(Invariant($"{time}    : {spectrumSettings.AcquisitionTime / 1000.0}"));
                 foreach (int z in peakLabels ?? new List<int>())
                 {
                     text.AppendLine(Invariant($"##PEAKLAB    : {LineEnergy(z)} {Symbols[z - 1]}"));
@@ -185,10 +185,11 @@ namespace ExtenderServer
                     throw new FaultException<AutoIdFault>(new AutoIdFault(), "No spectrum has been acquired.");
                 }
                 int background = spectrum.Min();
+                double kevPerChannel = KevPerChannel(spectrumSettings);
                 autoId = new List<int>();
                 for (int z = 1; z <= Symbols.Length; z++)
                 {
-                    int i = (int)Math.Round(LineEnergy(z) / KevPerChannel(spectrumSettings));
+                    int i = (int)Math.Round(LineEnergy(z) / kevPerChannel);
                     if (i > 0 && i < spectrum.Length - 1 && spectrum[i] > 2 * background
                         && spectrum[i] >= spectrum[i - 1] && spectrum[i] >= spectrum[i + 1])
                     {
@@ -231,12 +232,13 @@ namespace ExtenderServer
         private int[] Record(EdSpectrumSettings settings, long milliseconds)
         {
             var counts = new int[(int)settings.NumberOfChannels];
+            double kevPerChannel = KevPerChannel(settings);
             for (int i = 0; i < counts.Length; i++)
             {
                 double rate = 1;
                 foreach (int z in sample)
                 {
-                    double distance = (i * KevPerChannel(settings) - LineEnergy(z)) / 0.06;
+                    double distance = (i * kevPerChannel - LineEnergy(z)) / 0.06;
                     rate += 50 * Math.Exp(-distance * distance / 2);
                 }
                 counts[i] = (int)(rate * milliseconds);
