@@ -39,7 +39,7 @@ namespace Tests
         }
 
         private ServiceHost host;
-        private string address;
+        private EndpointAddress address;
         private Notify notify;
         private IExtenderControl extender;
 
@@ -51,7 +51,7 @@ namespace Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             host = Program.Open(port, new[] { 14, 26, 29 });
-            address = "net.tcp://127.0.0.1:" + port + "/extender";
+            address = host.Description.Endpoints[0].Address;
             notify = new Notify();
             extender = Open(notify);
         }
