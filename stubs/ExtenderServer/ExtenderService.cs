@@ -222,7 +222,7 @@ namespace ExtenderServer
 
         private static double KevPerChannel(EdSpectrumSettings settings)
         {
-            return (double)(int)settings.EnergyRange / (int)settings.NumberOfChannels;
+            return (double)settings.EnergyRange / (int)settings.NumberOfChannels;
         }
 
         /// <summary>
