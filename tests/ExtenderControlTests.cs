@@ -91,10 +91,9 @@ namespace Tests
         private IExtenderControl StartLongAcquisition(out Task acquisition)
         {
             extender.Connect();
-            var running = Task.Run(() => extender.StartSpectrumAcquisition(Settings(20000)));
-            acquisition = running;
+            acquisition = Task.Run(() => extender.StartSpectrumAcquisition(Settings(20000)));
             var second = Open(new Notify());
-            while (!second.IsAcquiring && !running.IsCompleted)
+            while (!second.IsAcquiring && !acquisition.IsCompleted)
             {
                 Thread.Sleep(20);
             }
